@@ -1,0 +1,224 @@
+using viewer_sdk;
+using CefSharp;
+
+namespace PriraTor
+{
+	/// <summary>
+	/// The SDKViewerHost is the middle part of the 3DM SDK that bridges the gap between your application and the
+	/// CefSharp wrappings of the Chromium-Embedded-Framework.
+	/// </summary>
+	class SDKViewerHost : ViewerHost
+	{
+		/// <summary>
+		/// The native browser instance initialised by our implementation of the ViewerHost interface.
+		/// </summary>
+		internal CefSharp.WinForms.ChromiumWebBrowser chromiumBrowser = null;
+		
+		/// <summary>
+		/// The SDK viewer instance initialised the javascript viewer implementation of the ViewerHost interface.
+		/// </summary>
+		internal SDKViewer3DM sdkViewer = null;
+		
+		public SDKViewerHost()
+		{
+		}
+		
+		/// <summary>
+		/// We create a native browser, using the CefSharp wrapper around Chromium-Embedded-Framework.
+		/// The browser will be loaded from the supplied Url.
+		/// </summary>
+		private void  InitializeChromium(string viewerURL, AMap<object> options)
+		{
+			// Setup CEF
+			CefSettings settings = new CefSettings();
+			if (options.get("CachePath") != default(object))
+			{
+				string cachePath = ((string) (options.get("CachePath")) );
+				global::System.Diagnostics.Debug.WriteLine("Setting chromium cache path to \'" + cachePath + "\'");
+				settings.CachePath = ((string) (cachePath) );
+			}
+			
+			// Only the exact string "true" enables this; any other string, including "True", turns
+			// it off.
+			if (options.get("IgnoreCertificateErrors") != default(object))
+			{
+				string ignoreCertificateErrors = ((string) (options.get("IgnoreCertificateErrors")) );
+				global::System.Diagnostics.Debug.WriteLine("Setting chromium ignore-certificate-errors to " + (((string) (ignoreCertificateErrors) == (string) ("true"))).ToString());
+				settings.IgnoreCertificateErrors = ((string) (ignoreCertificateErrors) == (string) ("true"));
+			}
+			
+			// Relative path, so the log file is written to the process's current directory.
+			settings.LogFile = "cef_debug.log";
+			
+			CefSharp.Cef.Initialize(settings);
+			
+			// Create the Browser.
+			this.chromiumBrowser = new CefSharp.WinForms.ChromiumWebBrowser(viewerURL);
+			this.chromiumBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
+		}
+		
+		/// <summary>
+		/// Do some cleanup.
+		/// </summary>
+		private void  ShutdownChromium()
+		{
+			// Cef.Shutdown ends CEF for the whole process, and CEF cannot be initialized again
+			// afterwards.
+			CefSharp.Cef.Shutdown();
+		}
+		
+		/// <summary>
+		/// Attach the callbacks, this requires that we wait a couple of second for the javascript viewer to get loaded.
+		/// </summary>
+		private void  AttachCallbacks()
+		{
+			// Wait for the viewer...
+			System.Diagnostics.Debug.WriteLine("Waiting for the javascript viewer");
+			// Polls about once a second for up to 60 seconds. It runs on a pool thread, so this
+			// sleeping does not block the UI.
+			for (int seconds = 0; seconds < 60; seconds++)
+			{
+				if (CommunationBridge.isViewerCreated)
+				{
+					break;
+				}
+				
+				System.Diagnostics.Debug.WriteLine("Waiting for the javascript viewer, " + seconds + " seconds");
+				System.Threading.Thread.Sleep(1000);
+			}
+			
+			// No viewer?
+			if (!(CommunationBridge.isViewerCreated))
+			{
+				System.Diagnostics.Debug.WriteLine("The javascript viewer did not load within the expected time");
+			}
+			else
+			{
+				// Install the callbacks.
+				System.Diagnostics.Debug.WriteLine("Setting the viewer callbacks");
+				string callback = "viewer.setSignalCallback(" + CommunationBridge.INSTANCE_NAME + ".doSignalCallback);";
+				// Sends the bridge's bound methods to the viewer as callbacks; the bridge must
+				// already be registered under INSTANCE_NAME.
+				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(((string) (callback) ), "about:blank", (int)1);
+				System.Diagnostics.Debug.WriteLine("Set the signal callback");
+				
+				// Install the promise callbacks.
+				string promiseCallback = "viewer.setPromiseCallbacks(" + CommunationBridge.INSTANCE_NAME + ".doPromiseResultCallback," + CommunationBridge.INSTANCE_NAME + ".doPromiseFailureCallback);";
+				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(((string) (promiseCallback) ), "about:blank", (int)1);
+				System.Diagnostics.Debug.WriteLine("Set the promise callbacks");
+				
+				// Notify the sdk-viewer that the javascript viewer is ready.
+				this.sdkViewer.OnViewerReady();
+				
+				// Notify the application
+				if (((this.sdkViewer.getApplication()) != default(SDKViewerApplication3DM)))
+				{
+					this.sdkViewer.getApplication().ViewerIsReady(((SDKViewer3DM) (this.sdkViewer) ));
+				}
+			}
+		}
+		
+		System.Windows.Forms.Control ViewerHost.InitializeViewer(SDKViewerApplication3DM application, AMap<object> options)
+		{
+			System.Diagnostics.Debug.WriteLine("Initializing the viewer");
+			
+			// Options null -> empty
+			if (((object) (options) == default(object)))
+			{
+				options = new AMap<object>();
+			}
+			
+			// Configure the shadow dom support (disabled, not fully compatible yet.)
+			options.set("useShadowDom", "false");
+			{
+				AList<string> cached = options.listKeys();
+				int _g1 = 0;
+				int _g = cached.size();
+				while (((_g1) < (_g)))
+				{
+					int o = _g1++;
+					global::System.Diagnostics.Debug.WriteLine("option[" + cached.get(o) + "] = \'" + options.get(cached.get(o)) + "\'");
+				}
+			}
+			
+			string debug = ((string) (options.get2("debug", "false")) );
+			string env = ((string) (options.get2("env", "live")) );
+			
+			
+			// Encode the options as startup options, to be used from the javascript viewer when it is created.
+			// We don't use the cachePath or the ignoreCertificateErrors options in the javascript viewer so
+			// we leave them out to avoid confusion-errors with other systems using it.
+			AMap<object> viewerOptions = new AMap<object>();
+			{
+				AList<string> cached = options.listKeys();
+				int _g1 = 0;
+				int _g = cached.size();
+				while (((_g1) < (_g)))
+				{
+					int o = _g1++;
+					string key = ((string) (cached.get(o)) );
+					// string.Concat turns every option into a string; a null value becomes an
+					// empty string.
+					string value = string.Concat(options.get(key));
+					if (((string) (key) == (string) ("CachePath")))
+					{
+						continue;
+					}
+					
+					if (((string) (key) == (string) ("IgnoreCertificateErrors")))
+					{
+						continue;
+					}
+					
+					viewerOptions.set(key, value);
+				}
+			}
+			
+			// Stored in a static field, so the last host to initialize decides the startup options
+			// for every browser that reads them.
+			CommunationBridge.startupOptions = SerializeUtil.serialize(viewerOptions);
+			
+			System.Diagnostics.Debug.WriteLine("Encoded startup options: " + CommunationBridge.startupOptions);
+			
+			
+			// Create the browser object.
+			string viewerURL = ((string) (options.get("ViewerURL")) );
+			if (((object) (viewerURL) == default(object)))
+			{
+				// The default URL is built from the SDK version and the debug and env options,
+				// which default to "false" and "live".
+				viewerURL = "https://sdk.viewer.example/" + Viewer3DM.SDK_VERSION + "/viewer.html?debug=" + debug + "&env=" + env;
+			}
+			
+			System.Diagnostics.Debug.WriteLine("Loading the javascript viewer from url \'" + viewerURL + "\'");
+			
+			this.InitializeChromium(viewerURL, options);
+			
+			
+			
+			// Register the common communication bridge
+			this.chromiumBrowser.RegisterAsyncJsObject(CommunationBridge.INSTANCE_NAME, (object) new CommunationBridge(), default(BindingOptions));
+			
+			// Create the viewer
+			System.Diagnostics.Debug.WriteLine("Creating the csharp viewer");
+			this.sdkViewer = new SDKViewer3DM(this.chromiumBrowser, application, options);
+			// The bridge routes signals and promise results through this static field, so only one
+			// viewer per process receives them.
+			CommunationBridge.viewerInstance = this.sdkViewer;
+			
+			// Attach the callbacks, this makes several continuation so we do this asynchronously.
+			System.Diagnostics.Debug.WriteLine("Attaching the callbacks");
+			// Not awaited, so this method returns before the callbacks are attached; callers
+			// should wait for ViewerIsReady.
+			System.Threading.Tasks.Task.Run(() => AttachCallbacks());
+			
+			// Return the native browser as view-component.
+			return this.chromiumBrowser;
+		}
+		
+		SDKViewer3DM ViewerHost.GetViewer()
+		{
+			return this.sdkViewer;
+		}
+	}
+}
