@@ -1,5 +1,3 @@
-using com.nordenia.lib.io;
-using com.nordenia.lib.io.json;
 using com.nordenia.lib.lang;
 using com.nordenia.tool;
 

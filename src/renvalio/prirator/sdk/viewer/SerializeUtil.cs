@@ -493,7 +493,8 @@ namespace renvalio.prirator.sdk.viewer {
             string genericType = map.getString2("_t", null);
             IMap map2 = Collections.createMap(genericType);
             AList<string> keys = map.listKeys();
-            for (int i = 0; i < keys.size(); i++) map2.setObject(keys.get(i), deserializeObject(map.getObject2(keys.get(i), null)));
+            // The reserved keys "_c" and "_t" are the map's own tags, not its entries.
+            for (int i = 0; i < keys.size(); i++) if (!Strings.equals(keys.get(i), CLASS_NAME) && !Strings.equals(keys.get(i), "_t")) map2.setObject(keys.get(i), deserializeObject(map.getObject2(keys.get(i), null)));
  return map2;
         }
         private static MapObject deserializeMapObject(object state0) {

@@ -2,6 +2,11 @@ using com.nordenia.lib.lang;
 using com.nordenia.lib.util;
 namespace renvalio.prirator.sdk.viewer {
     /// <summary>
+    /// The untyped base of every Signal&lt;T&gt;.
+    /// </summary>
+    public abstract class Signal {
+    }
+    /// <summary>
     /// A typed event channel. Listeners run in the order they were added, all on the thread that
     /// dispatches.
     /// </summary>

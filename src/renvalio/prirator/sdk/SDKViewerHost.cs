@@ -1,7 +1,7 @@
-using viewer_sdk;
+using renvalio.prirator.sdk.viewer;
 using CefSharp;
 
-namespace PriraTor
+namespace RenvaLio.PriraTor.SDK
 {
 	/// <summary>
 	/// The SDKViewerHost is the middle part of the 3DM SDK that bridges the gap between your application and the
@@ -125,7 +125,7 @@ namespace PriraTor
 			// Options null -> empty
 			if (((object) (options) == default(object)))
 			{
-				options = new AMap<object>();
+				options = new AMap<object>(Collections.TYPE_OBJECT);
 			}
 			
 			// Configure the shadow dom support (disabled, not fully compatible yet.)
@@ -148,7 +148,7 @@ namespace PriraTor
 			// Encode the options as startup options, to be used from the javascript viewer when it is created.
 			// We don't use the cachePath or the ignoreCertificateErrors options in the javascript viewer so
 			// we leave them out to avoid confusion-errors with other systems using it.
-			AMap<object> viewerOptions = new AMap<object>();
+			AMap<object> viewerOptions = new AMap<object>(Collections.TYPE_OBJECT);
 			{
 				AList<string> cached = options.listKeys();
 				int _g1 = 0;
@@ -187,7 +187,7 @@ namespace PriraTor
 			{
 				// The default URL is built from the SDK version and the debug and env options,
 				// which default to "false" and "live".
-				viewerURL = "https://sdk.viewer.example/" + Viewer3DM.SDK_VERSION + "/viewer.html?debug=" + debug + "&env=" + env;
+				viewerURL = "https://sdk.viewer.example/" + Constants.SDK_VERSION + "/viewer.html?debug=" + debug + "&env=" + env;
 			}
 			
 			System.Diagnostics.Debug.WriteLine("Loading the javascript viewer from url \'" + viewerURL + "\'");

@@ -1,4 +1,4 @@
-namespace PriraTor
+namespace RenvaLio.PriraTor.SDK
 {
 	
 	/// <summary>
