@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -50,18 +52,26 @@ namespace RenvaLio.PriraTor.SDK.Tests
             Match call = Regex.Match(script, @"^viewer\.callFunction\('(\w+)','");
             object answer = null;
             if (call.Success) Answers.TryGetValue(call.Groups[1].Value, out answer);
+            if (answer is Exception) throw (Exception) answer;
             return SerializeUtil.serialize(answer);
         }
 
         /// <summary>
-        /// The arguments of the page's last call of the function, as page script reads them.
+        /// The arguments of each of the page's calls of the function, as page script reads them.
         /// </summary>
-        public AList<object> Arguments(string function)
+        public IEnumerable<AList<object>> Calls(string function)
         {
             string prefix = "viewer.callFunction('" + function + "','";
-            string script = Scripts.Last(s => s.StartsWith(prefix));
-            string literal = script.Substring(prefix.Length, script.Length - prefix.Length - "');".Length);
-            return (AList<object>) SerializeUtil.deserialize(Regex.Replace(literal, @"\\(.)", "$1"));
+            return Scripts.Where(s => s.StartsWith(prefix)).Select(script =>
+            {
+                string literal = script.Substring(prefix.Length, script.Length - prefix.Length - "');".Length);
+                return (AList<object>) SerializeUtil.deserialize(Regex.Replace(literal, @"\\(.)", "$1"));
+            }).ToList();
+        }
+
+        public AList<object> Arguments(string function)
+        {
+            return Calls(function).Last();
         }
 
         /// <summary>

@@ -25,9 +25,9 @@ namespace RenvaLio.PriraTor.SDK
 		/// </summary>
 		public object callFunction(string functionName, AList<object> arguments, bool hasResult)
 		{
-			// The JSON is embedded in a single-quoted javascript string literal, so a single quote
-			// or backslash in the serialized arguments changes the generated script.
-			string argsJSON = SerializeUtil.serialize(arguments);
+			// The JSON is embedded in a single-quoted javascript string literal, so each backslash
+			// and single quote in the serialized arguments is escaped.
+			string argsJSON = SerializeUtil.serialize(arguments).Replace("\\", "\\\\").Replace("\'", "\\\'");
 			string evalJavascript = "viewer.callFunction(\'" + functionName + "\',\'" + argsJSON + "\');";
 			global::System.Diagnostics.Debug.WriteLine("Calling viewer javascript function \'" + functionName + "\'");
 			global::System.Diagnostics.Debug.WriteLine("Raw javascript \'" + evalJavascript + "\'");

@@ -47,6 +47,7 @@ namespace RenvaLio.PriraTor.SDK
 			this._options = options;
 			_properties = new AMap<object>(Collections.TYPE_OBJECT);
 			_promiseManager = new PromiseManager();
+			this.isReady = new Promise<Viewer3DM>();
 			System.Diagnostics.Debug.WriteLine("Is the csharp runtime 64 bit? " + System.Environment.Is64BitProcess.ToString());
 			System.Diagnostics.Debug.WriteLine("The csharp viewer version:");
 			System.Diagnostics.Debug.WriteLine("CS_SDK_VERSION: " + Constants.SDK_VERSION);
@@ -169,6 +170,14 @@ namespace RenvaLio.PriraTor.SDK
 		
 		
 		/// <summary>
+		/// Keep track of each promise that a call returns in the promise-manager.
+		/// </summary>
+		protected override void addPromise<T>(Promise<T> promise)
+		{
+			this._promiseManager.addPromise(promise);
+		}
+		
+		/// <summary>
 		/// This function is called after the initialization of the javascript viewer. This allows us to collect some of its
 		/// properties and report them in the startup trace.
 		/// </summary>
@@ -180,6 +189,7 @@ namespace RenvaLio.PriraTor.SDK
 			System.Diagnostics.Debug.WriteLine("The javascript viewer version:");
 			System.Diagnostics.Debug.WriteLine("JS_SDK_VERSION: " + ((object) (this.getProperty("JS_SDK_VERSION")) ));
 			System.Diagnostics.Debug.WriteLine("JS_SDK_DATE: " + ((object) (this.getProperty("JS_SDK_DATE")) ));
+			this.isReady.setResolved(this);
 		}
 		
 		/// <summary>

@@ -14,6 +14,12 @@ private BridgeFunction bridgeFunction;
 public BridgeViewer(string applicationName, AMap<object> options,BridgeFunction bridgeFunction) : base(applicationName,options){
 	this.bridgeFunction=bridgeFunction;
 }
+/// <summary>
+/// Hands on each promise that a call returns, so that the answer with its id can settle it; a
+/// subclass that receives those answers overrides this.
+/// </summary>
+protected virtual void addPromise<T>(Promise<T> promise){
+}
 public override void close(){
 // The call name and argument order must match what the remote side expects; an empty list is still
 // sent when there are no arguments.
@@ -42,6 +48,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("getFootprints2D",ca
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<AList<MapObject>> promise = new Promise<AList<MapObject>>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override AList<MapObject> getFieldOfViews2D(){
@@ -81,6 +88,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("setFocusPosition",c
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string[]> promise = new Promise<string[]>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override Promise<string[]> setFocusPositionWithOptions(Coordinate position,AMap<object> options){
@@ -91,6 +99,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("setFocusPositionWit
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string[]> promise = new Promise<string[]>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 /// <summary>
@@ -106,6 +115,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("addView",callFuncti
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override Promise<string> addViewWithOptions(Coordinate position,string renderMode,bool closeExistingViews,AMap<object> options){
@@ -118,6 +128,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("addViewWithOptions"
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override void setPickPosition(Coordinate position){
@@ -263,6 +274,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("closeSession",callF
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override Promise<string> getSnapshot(string view,AMap<object> options){
@@ -276,6 +288,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("openPhoto",callFunc
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override void setReferenceViewPosition(Coordinate value){
@@ -290,6 +303,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("openSession",callFu
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override Promise<string> getPhotoThumbnail(MapObject mapObject){
@@ -299,6 +313,7 @@ object callFunction_ret = this. bridgeFunction.callFunction("getPhotoThumbnail",
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
 promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
 return promise;
 }
 public override void setPickPositionMapObject(MapObject mapObject){
