@@ -188,5 +188,52 @@ namespace RenvaLio.PriraTor.SDK.Tests
             Assert.Equal("red", page.Arguments("setProperty").get(1));
             Assert.Equal(new[] { "theme" }, page.Calls("getProperty").Select(call => (string) call.get(0)).Where(name => !name.StartsWith("JS_")));
         }
+
+        [Fact]
+        public void getPhotoThumbnail_sends_the_map_object_of_the_photo()
+        {
+            page.Answers["getPhotoThumbnail"] = new Integer(21);
+
+            Viewer.getPhotoThumbnail(Tree());
+
+            Assert.Equal("tree-1", ((MapObject) page.Arguments("getPhotoThumbnail").get(0)).objectId);
+        }
+
+        [Fact]
+        public void addOverlayObjects_sends_the_objects_and_the_resource_name()
+        {
+            AList<MapObject> objects = new AList<MapObject>(MapObject.TYPE);
+            objects.add(Tree());
+
+            Viewer.addOverlayObjects(objects, "trees");
+
+            AList<object> sent = page.Arguments("addOverlayObjects");
+            Assert.Equal("tree-1", ((AList<MapObject>) sent.get(0)).get(0).objectId);
+            Assert.Equal("trees", sent.get(1));
+        }
+
+        [Fact]
+        public void clearOverlayObjects_sends_the_resource_name()
+        {
+            Viewer.clearOverlayObjects("trees");
+
+            Assert.Equal("trees", page.Arguments("clearOverlayObjects").get(0));
+        }
+
+        [Fact]
+        public void getSnapshot_sends_the_view_and_options_and_resolves_with_the_page_answer()
+        {
+            AMap<object> options = new AMap<object>(Collections.TYPE_OBJECT);
+            options.set("format", "png");
+            page.Answers["getSnapshot"] = new Integer(22);
+
+            Promise<string> promise = Viewer.getSnapshot("view-1", options);
+            page.Call("doPromiseResultCallback", 22, SerializeUtil.serialize("data:image/png;base64,AAAA"));
+
+            Assert.Equal("data:image/png;base64,AAAA", promise.waitFor());
+            AList<object> sent = page.Arguments("getSnapshot");
+            Assert.Equal("view-1", sent.get(0));
+            Assert.Equal("png", ((AMap<object>) sent.get(1)).get("format"));
+        }
     }
 }

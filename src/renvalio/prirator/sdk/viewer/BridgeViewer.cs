@@ -137,20 +137,16 @@ callFunction_argumentList.add(position);
 object callFunction_ret = this. bridgeFunction.callFunction("setPickPosition",callFunction_argumentList,false);
 return;
 }
-/// <summary>
-/// Only the list is sent; resourceName is not added to the arguments.
-/// </summary>
 public override void addOverlayObjects(AList<MapObject> list,string resourceName){
 AList<object> callFunction_argumentList=new AList<object>(Collections.TYPE_OBJECT);
 callFunction_argumentList.add(list);
+callFunction_argumentList.add(resourceName);
 object callFunction_ret = this. bridgeFunction.callFunction("addOverlayObjects",callFunction_argumentList,false);
 return;
 }
-/// <summary>
-/// No arguments are sent, so resourceName has no effect on the remote call.
-/// </summary>
 public override void clearOverlayObjects(string resourceName){
 AList<object> callFunction_argumentList=new AList<object>(Collections.TYPE_OBJECT);
+callFunction_argumentList.add(resourceName);
 object callFunction_ret = this. bridgeFunction.callFunction("clearOverlayObjects",callFunction_argumentList,false);
 return;
 }
@@ -278,8 +274,15 @@ this.addPromise(promise);
 return promise;
 }
 public override Promise<string> getSnapshot(string view,AMap<object> options){
-// No bridge call is made here; this always returns null.
-return null;
+AList<object> callFunction_argumentList=new AList<object>(Collections.TYPE_OBJECT);
+callFunction_argumentList.add(view);
+callFunction_argumentList.add(options);
+object callFunction_ret = this. bridgeFunction.callFunction("getSnapshot",callFunction_argumentList,true);
+Integer callFunction_result=((Integer)callFunction_ret);
+Promise<string> promise = new Promise<string>();
+promise.setId(callFunction_result.intValue());
+this.addPromise(promise);
+return promise;
 }
 public override Promise<string> openPhoto(MapObject footprintObject){
 AList<object> callFunction_argumentList=new AList<object>(Collections.TYPE_OBJECT);
@@ -308,7 +311,7 @@ return promise;
 }
 public override Promise<string> getPhotoThumbnail(MapObject mapObject){
 AList<object> callFunction_argumentList=new AList<object>(Collections.TYPE_OBJECT);
-// The mapObject argument is not added, so the remote call gets an empty argument list.
+callFunction_argumentList.add(mapObject);
 object callFunction_ret = this. bridgeFunction.callFunction("getPhotoThumbnail",callFunction_argumentList,true);
 Integer callFunction_result=((Integer)callFunction_ret);
 Promise<string> promise = new Promise<string>();
