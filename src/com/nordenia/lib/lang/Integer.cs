@@ -1,4 +1,5 @@
 using System.Globalization;
+using com.nordenia.tool;
 
 namespace com.nordenia.lib.lang
 {
@@ -34,7 +35,7 @@ namespace com.nordenia.lib.lang
 
 		public override string ToString()
 		{
-			return value.ToString(CultureInfo.InvariantCulture);
+			return Strings.toStringInt(value);
 		}
 	}
 }
