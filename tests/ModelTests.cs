@@ -161,6 +161,17 @@ namespace RenvaLio.PriraTor.SDK.Tests
             Assert.Equal("done", early);
             Assert.Equal("done", late);
             Assert.Equal("done", promise.waitFor());
+
+            // A listener that is added while another thread resolves the promise runs once.
+            for (int i = 0; i < 20000; i++)
+            {
+                Promise<string> raced = new Promise<string>();
+                int calls = 0;
+                System.Threading.Tasks.Task resolving = System.Threading.Tasks.Task.Run(() => raced.setResolved("done"));
+                raced.then(value => System.Threading.Interlocked.Increment(ref calls), null);
+                resolving.Wait();
+                Assert.Equal(1, calls);
+            }
         }
 
         [Fact]

@@ -62,8 +62,13 @@ public class Promise<T> : Promise
     /** Set this promise to be resolved */
     public void setResolved(T value) /* setResolved */
     {
-        this.value = value;
-        this.state = 1;
+        // The state changes under the lock that then() holds while it checks the state and
+        // queues, so each listener is either queued before the loop below or run by then().
+        lock (resultListeners)
+        {
+            this.value = value;
+            this.state = 1;
+        }
 
         // Listeners added before the result run synchronously on the thread that resolves the
         // promise.
@@ -87,8 +92,11 @@ public class Promise<T> : Promise
     /** Set the failure value */
     public override void setFailed(Object value) /* setFailed */
     {
-        this.failValue = value;
-        this.state = 2;
+        lock (resultListeners)
+        {
+            this.failValue = value;
+            this.state = 2;
+        }
 
         foreach (Action<Object> listener in failListeners)
             listener.Invoke(value);
@@ -99,22 +107,25 @@ public class Promise<T> : Promise
     {
         // Once the promise is settled, a new listener runs at once and is not stored. While
         // pending it is queued for later.
-        if (this.isResolved())
+        lock (resultListeners)
         {
-            if (resultListener != null)
-                resultListener.Invoke(this.value);
-        }
-        else if (this.isFailed())
-        {
-            if (failListener != null)
-                failListener.Invoke(this.failValue);
-        }
-        else
-        {
-            if (resultListener != null) 
-                this.resultListeners.Add(resultListener);
-            if (failListener != null) 
-                this.failListeners.Add(failListener);
+            if (this.isResolved())
+            {
+                if (resultListener != null)
+                    resultListener.Invoke(this.value);
+            }
+            else if (this.isFailed())
+            {
+                if (failListener != null)
+                    failListener.Invoke(this.failValue);
+            }
+            else
+            {
+                if (resultListener != null) 
+                    this.resultListeners.Add(resultListener);
+                if (failListener != null) 
+                    this.failListeners.Add(failListener);
+            }
         }
     }
 
