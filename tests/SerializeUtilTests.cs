@@ -145,6 +145,10 @@ namespace RenvaLio.PriraTor.SDK.Tests
             map.set("count", new Integer(2));
             map.set("scale", new Double(0.5));
             map.set("empty", null);
+            AList<Boolean> flags = new AList<Boolean>(Collections.TYPE_BOOLEAN);
+            flags.add(Boolean.FALSE);
+            map.set("flags", flags);
+            map.set("flag", Boolean.TRUE);
 
             AMap<object> copy = (AMap<object>) SerializeUtil.deserialize(SerializeUtil.serialize(map));
 
@@ -155,6 +159,8 @@ namespace RenvaLio.PriraTor.SDK.Tests
             Assert.Equal("x}y", ((AMap<string>) copy.get("names")).get("a;b"));
             Assert.Equal(2, copy.getInt2("count", 0));
             Assert.Equal(0.5, copy.getFloat2("scale", 0));
+            Assert.Same(Boolean.FALSE, ((AList<Boolean>) copy.get("flags")).get(0));
+            Assert.Same(Boolean.TRUE, copy.get("flag"));
             Assert.Equal("points,names,count,scale,empty", string.Join(",", new[] { 0, 1, 2, 3, 4 }.Select(copy.listKeys().get)));
         }
 

@@ -104,16 +104,10 @@ namespace renvalio.prirator.sdk.viewer
             setObject(key, new Double(value));
         }
 
-        /// <summary>
-        /// Reads a Boolean, or the text "true" or "false" that SerializeUtil leaves in a map it
-        /// parsed.
-        /// </summary>
         public bool getBoolean2(string key, bool defaultValue)
         {
             object value = get(key);
-            if (value == null) return defaultValue;
-            if (value is Boolean) return ((Boolean) value).booleanValue();
-            return (string) value == "true";
+            return value != null ? ((Boolean) value).booleanValue() : defaultValue;
         }
 
         public void setBoolean(string key, bool value)

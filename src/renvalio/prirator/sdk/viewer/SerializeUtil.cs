@@ -389,10 +389,8 @@ namespace renvalio.prirator.sdk.viewer {
                 if (Strings.equals(childText, "n")) state0.setObject(valueName, null);
                 else if (Strings.startsWith(childText, "b")) {
                     bool value = Strings.equals(childText, "bT");
-                    // Booleans are stored here as the strings "true"/"false", not as Boolean
-                    // values, so getBoolean2 on the result is expected to accept these strings.
-                    if (value) state0.setObject(valueName, "true");
-                    else state0.setObject(valueName, "false");
+                    if (value) state0.setObject(valueName, Boolean.TRUE);
+                    else state0.setObject(valueName, Boolean.FALSE);
                     continue;
                 } else if (Strings.startsWith(childText, "i")) state0.setObject(valueName, Integer.parseInt(Strings.substringFrom(childText, 1)));
                 else if (Strings.startsWith(childText, "f")) state0.setObject(valueName, Double.parseDouble(Strings.substringFrom(childText, 1)));
