@@ -547,8 +547,7 @@ namespace renvalio.prirator.sdk.viewer {
             if (state0 == null) return null;
             IMap map = (IMap) state0;
             Notification instance = new Notification(null, null, null);
-            // A missing "t" defaults to Notification.TYPE, not null.
-            instance.type = map.getString2("t", Notification.TYPE);
+            instance.type = map.getString2("t", null);
             instance.code = map.getString2("c", null);
             instance.message = map.getString2("d", null);
  return instance;
