@@ -182,8 +182,10 @@ namespace RenvaLio.PriraTor.SDK.Tests
             object failure = null;
             promise.catchError(value => failure = value);
 
-            System.Threading.Tasks.Task.Run(() => { System.Threading.Thread.Sleep(20); promise.setFailed("photo_not_found"); });
+            System.Threading.Tasks.Task failing = System.Threading.Tasks.Task.Run(() => { System.Threading.Thread.Sleep(20); promise.setFailed("photo_not_found"); });
             PromiseFailureException error = Assert.Throws<PromiseFailureException>(() => promise.waitFor());
+            // waitFor may return before the failing thread has run the listeners.
+            failing.Wait();
 
             Assert.Equal("Promise 7 failed: photo_not_found", error.Message);
             Assert.Equal("photo_not_found", failure);
