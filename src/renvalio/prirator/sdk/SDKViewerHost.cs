@@ -78,7 +78,7 @@ namespace RenvaLio.PriraTor.SDK
 			// sleeping does not block the UI.
 			for (int seconds = 0; seconds < 60; seconds++)
 			{
-				if (CommunationBridge.isViewerCreated)
+				if (CommunicationBridge.isViewerCreated)
 				{
 					break;
 				}
@@ -88,7 +88,7 @@ namespace RenvaLio.PriraTor.SDK
 			}
 			
 			// No viewer?
-			if (!(CommunationBridge.isViewerCreated))
+			if (!(CommunicationBridge.isViewerCreated))
 			{
 				System.Diagnostics.Debug.WriteLine("The javascript viewer did not load within the expected time");
 			}
@@ -96,14 +96,14 @@ namespace RenvaLio.PriraTor.SDK
 			{
 				// Install the callbacks.
 				System.Diagnostics.Debug.WriteLine("Setting the viewer callbacks");
-				string callback = "viewer.setSignalCallback(" + CommunationBridge.INSTANCE_NAME + ".doSignalCallback);";
+				string callback = "viewer.setSignalCallback(" + CommunicationBridge.INSTANCE_NAME + ".doSignalCallback);";
 				// Sends the bridge's bound methods to the viewer as callbacks; the bridge must
 				// already be registered under INSTANCE_NAME.
 				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(((string) (callback) ), "about:blank", (int)1);
 				System.Diagnostics.Debug.WriteLine("Set the signal callback");
 				
 				// Install the promise callbacks.
-				string promiseCallback = "viewer.setPromiseCallbacks(" + CommunationBridge.INSTANCE_NAME + ".doPromiseResultCallback," + CommunationBridge.INSTANCE_NAME + ".doPromiseFailureCallback);";
+				string promiseCallback = "viewer.setPromiseCallbacks(" + CommunicationBridge.INSTANCE_NAME + ".doPromiseResultCallback," + CommunicationBridge.INSTANCE_NAME + ".doPromiseFailureCallback);";
 				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(((string) (promiseCallback) ), "about:blank", (int)1);
 				System.Diagnostics.Debug.WriteLine("Set the promise callbacks");
 				
@@ -176,9 +176,9 @@ namespace RenvaLio.PriraTor.SDK
 			
 			// Stored in a static field, so the last host to initialize decides the startup options
 			// for every browser that reads them.
-			CommunationBridge.startupOptions = SerializeUtil.serialize(viewerOptions);
+			CommunicationBridge.startupOptions = SerializeUtil.serialize(viewerOptions);
 			
-			System.Diagnostics.Debug.WriteLine("Encoded startup options: " + CommunationBridge.startupOptions);
+			System.Diagnostics.Debug.WriteLine("Encoded startup options: " + CommunicationBridge.startupOptions);
 			
 			
 			// Create the browser object.
@@ -197,14 +197,14 @@ namespace RenvaLio.PriraTor.SDK
 			
 			
 			// Register the common communication bridge
-			this.chromiumBrowser.RegisterAsyncJsObject(CommunationBridge.INSTANCE_NAME, (object) new CommunationBridge(), default(BindingOptions));
+			this.chromiumBrowser.RegisterAsyncJsObject(CommunicationBridge.INSTANCE_NAME, (object) new CommunicationBridge(), default(BindingOptions));
 			
 			// Create the viewer
 			System.Diagnostics.Debug.WriteLine("Creating the csharp viewer");
 			this.sdkViewer = new SDKViewer3DM(this.chromiumBrowser, application, options);
 			// The bridge routes signals and promise results through this static field, so only one
 			// viewer per process receives them.
-			CommunationBridge.viewerInstance = this.sdkViewer;
+			CommunicationBridge.viewerInstance = this.sdkViewer;
 			
 			// Attach the callbacks, this makes several continuation so we do this asynchronously.
 			System.Diagnostics.Debug.WriteLine("Attaching the callbacks");

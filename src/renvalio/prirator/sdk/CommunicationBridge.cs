@@ -8,13 +8,13 @@ namespace RenvaLio.PriraTor.SDK
     /// Object exposed to the browser script under INSTANCE_NAME; its state is static so every
     /// bridge instance shares one viewer and one set of startup options.
     /// </summary>
-    class CommunationBridge
+    class CommunicationBridge
     {
         internal static string INSTANCE_NAME = "sdkCommunicationBridge";
         internal static bool isViewerCreated = false;
         internal static SDKViewer3DM viewerInstance=null;
         internal static string startupOptions = "";
-        internal CommunationBridge() {
+        internal CommunicationBridge() {
             
         }
 
