@@ -34,9 +34,8 @@ namespace RenvaLio.PriraTor.SDK
 			
 			// Runs in the main frame with no timeout, so a call the viewer never answers keeps the
 			// caller waiting.
-			var response = ((IWebBrowser) (this._browser) ).GetBrowser().MainFrame.EvaluateScriptAsync(evalJavascript, "about:blank", (int)1, (System.TimeSpan?)null);
+			System.Threading.Tasks.Task<CefSharp.JavascriptResponse> jsResponse = this._browser.GetBrowser().MainFrame.EvaluateScriptAsync(evalJavascript, "about:blank", 1, null);
 			System.Diagnostics.Debug.WriteLine("Awaiting javascript response");
-			System.Threading.Tasks.Task<CefSharp.JavascriptResponse> jsResponse = response;
 			// Blocks the calling thread until the script returns. Calling this on the thread that
 			// must service the browser may therefore never return.
 			jsResponse.Wait();
@@ -60,7 +59,7 @@ namespace RenvaLio.PriraTor.SDK
 			// Expects the viewer to return its result as a JSON string; any other result type
 			// makes this cast throw.
 			string resultJSON = (string)jsResult.Result;
-			if (((object) (resultJSON) == default(object)))
+			if (resultJSON == null)
 			{
 				global::System.Diagnostics.Debug.WriteLine("Got null javascript result");
 			}
@@ -71,12 +70,12 @@ namespace RenvaLio.PriraTor.SDK
 			
 			
 			object responseObject = default(object);
-			if (((object) (resultJSON) != default(object)))
+			if (resultJSON != null)
 			{
-				responseObject = SerializeUtil.deserialize(((string) (resultJSON) ));
+				responseObject = SerializeUtil.deserialize(resultJSON);
 			}
 			
-			if (((object) (responseObject) == default(object)))
+			if (responseObject == null)
 			{
 				global::System.Diagnostics.Debug.WriteLine("Got null response object");
 			}

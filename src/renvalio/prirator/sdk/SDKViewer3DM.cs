@@ -75,7 +75,7 @@ namespace RenvaLio.PriraTor.SDK
 		{
 			// A null argument list is treated as empty, so callers may pass null for actions that
 			// take no arguments.
-			if (((AList<object>) (arguments) == default(AList<object>)))
+			if (arguments == null)
 			{
 				arguments = new AList<object>(Collections.TYPE_OBJECT);
 			}
@@ -94,38 +94,38 @@ namespace RenvaLio.PriraTor.SDK
 			
 			
 			// Do some special native browser actions
-			if ((((string) (action) == (string) ("LoadURL"))))
+			if (action == "LoadURL")
 			{
 				// LoadURL reads only the first argument; calling it with an empty list makes
 				// get(0) fail or return nothing, depending on AList.
 				string url = ((string) (arguments.get(0)) );
-				((global::CefSharp.IWebBrowser) (this._browser) ).Load(((string) (url) ));
+				this._browser.Load(url);
 				return null;
 			}
-			else if ((((string) (action) == (string) ("AboutChrome"))))
+			else if (action == "AboutChrome")
 			{
-				((global::CefSharp.IWebBrowser) (this._browser) ).Load(((string) ("chrome://about") ));
+				this._browser.Load("chrome://about");
 				return null;
 			}
-			else if ((((string) (action) == (string) ("AboutGPU"))))
+			else if (action == "AboutGPU")
 			{
-				((global::CefSharp.IWebBrowser) (this._browser) ).Load(((string) ("chrome://gpu/") ));
+				this._browser.Load("chrome://gpu/");
 				return null;
 			}
-			else if ((((string) (action) == (string) ("AboutWebGL"))))
+			else if (action == "AboutWebGL")
 			{
-				((global::CefSharp.IWebBrowser) (this._browser) ).Load(((string) ("http://webglreport.com/?v=1") ));
+				this._browser.Load("http://webglreport.com/?v=1");
 				return null;
 			}
-			else if ((((string) (action) == (string) ("GetChromium"))))
+			else if (action == "GetChromium")
 			{
 				// Returns the raw IWebBrowser instead of a viewer result, so callers must cast the
 				// returned object themselves.
 				return this._browser;
 			}
-			else if ((((string) (action) == (string) ("ShowDevTools"))))
+			else if (action == "ShowDevTools")
 			{
-				((global::CefSharp.IWebBrowser) (this._browser) ).GetBrowser().GetHost().ShowDevTools();
+				this._browser.GetBrowser().GetHost().ShowDevTools();
 				return null;
 			}
 			
@@ -136,12 +136,12 @@ namespace RenvaLio.PriraTor.SDK
 		public override object getProperty(string propertyName)
 		{
 			// First check if it is a custom property.
-			if ((((string) (propertyName) == (string) ("CS_SDK_VERSION"))))
+			if (propertyName == "CS_SDK_VERSION")
 			{
 				return Constants.SDK_VERSION;
 			}
 			
-			if ((((string) (propertyName) == (string) ("CS_SDK_DATE"))))
+			if (propertyName == "CS_SDK_DATE")
 			{
 				return Constants.SDK_DATE;
 			}
@@ -187,8 +187,8 @@ namespace RenvaLio.PriraTor.SDK
 			// viewer exists.
 			System.Diagnostics.Debug.WriteLine("The csharp viewer is ready:");
 			System.Diagnostics.Debug.WriteLine("The javascript viewer version:");
-			System.Diagnostics.Debug.WriteLine("JS_SDK_VERSION: " + ((object) (this.getProperty("JS_SDK_VERSION")) ));
-			System.Diagnostics.Debug.WriteLine("JS_SDK_DATE: " + ((object) (this.getProperty("JS_SDK_DATE")) ));
+			System.Diagnostics.Debug.WriteLine("JS_SDK_VERSION: " + this.getProperty("JS_SDK_VERSION"));
+			System.Diagnostics.Debug.WriteLine("JS_SDK_DATE: " + this.getProperty("JS_SDK_DATE"));
 			this.isReady.setResolved(this);
 		}
 		
@@ -235,9 +235,9 @@ namespace RenvaLio.PriraTor.SDK
 				global::System.Diagnostics.Debug.WriteLine("> serializedValue = " + serializedValue);
 				
 				object value = default(object);
-				if (((object) (serializedValue) != default(object)))
+				if (serializedValue != null)
 				{
-					value = SerializeUtil.deserialize(((string) (serializedValue) ));
+					value = SerializeUtil.deserialize(serializedValue);
 				}
 				
 				if (((value != default(object))))
@@ -282,9 +282,9 @@ namespace RenvaLio.PriraTor.SDK
 				global::System.Diagnostics.Debug.WriteLine("> serializedValue = " + serializedValue);
 				
 				object value = default(object);
-				if (((object) (serializedValue) != default(object)))
+				if (serializedValue != null)
 				{
-					value = SerializeUtil.deserialize(((string) (serializedValue) ));
+					value = SerializeUtil.deserialize(serializedValue);
 				}
 				
 				if (((value != default(object))))

@@ -35,7 +35,7 @@ namespace RenvaLio.PriraTor.SDK
 			{
 				string cachePath = ((string) (options.get("CachePath")) );
 				global::System.Diagnostics.Debug.WriteLine("Setting chromium cache path to \'" + cachePath + "\'");
-				settings.CachePath = ((string) (cachePath) );
+				settings.CachePath = cachePath;
 			}
 			
 			// Only the exact string "true" enables this; any other string, including "True", turns
@@ -43,8 +43,8 @@ namespace RenvaLio.PriraTor.SDK
 			if (options.get("IgnoreCertificateErrors") != default(object))
 			{
 				string ignoreCertificateErrors = ((string) (options.get("IgnoreCertificateErrors")) );
-				global::System.Diagnostics.Debug.WriteLine("Setting chromium ignore-certificate-errors to " + (((string) (ignoreCertificateErrors) == (string) ("true"))).ToString());
-				settings.IgnoreCertificateErrors = ((string) (ignoreCertificateErrors) == (string) ("true"));
+				global::System.Diagnostics.Debug.WriteLine("Setting chromium ignore-certificate-errors to " + (ignoreCertificateErrors == "true").ToString());
+				settings.IgnoreCertificateErrors = ignoreCertificateErrors == "true";
 			}
 			
 			// Relative path, so the log file is written to the process's current directory.
@@ -99,12 +99,12 @@ namespace RenvaLio.PriraTor.SDK
 				string callback = "viewer.setSignalCallback(" + CommunicationBridge.INSTANCE_NAME + ".doSignalCallback);";
 				// Sends the bridge's bound methods to the viewer as callbacks; the bridge must
 				// already be registered under INSTANCE_NAME.
-				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(((string) (callback) ), "about:blank", (int)1);
+				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(callback, "about:blank", 1);
 				System.Diagnostics.Debug.WriteLine("Set the signal callback");
 				
 				// Install the promise callbacks.
 				string promiseCallback = "viewer.setPromiseCallbacks(" + CommunicationBridge.INSTANCE_NAME + ".doPromiseResultCallback," + CommunicationBridge.INSTANCE_NAME + ".doPromiseFailureCallback);";
-				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(((string) (promiseCallback) ), "about:blank", (int)1);
+				this.chromiumBrowser.GetBrowser().MainFrame.ExecuteJavaScriptAsync(promiseCallback, "about:blank", 1);
 				System.Diagnostics.Debug.WriteLine("Set the promise callbacks");
 				
 				// Notify the sdk-viewer that the javascript viewer is ready.
@@ -113,7 +113,7 @@ namespace RenvaLio.PriraTor.SDK
 				// Notify the application
 				if (((this.sdkViewer.getApplication()) != default(SDKViewerApplication3DM)))
 				{
-					this.sdkViewer.getApplication().ViewerIsReady(((SDKViewer3DM) (this.sdkViewer) ));
+					this.sdkViewer.getApplication().ViewerIsReady(this.sdkViewer);
 				}
 			}
 		}
@@ -123,7 +123,7 @@ namespace RenvaLio.PriraTor.SDK
 			System.Diagnostics.Debug.WriteLine("Initializing the viewer");
 			
 			// Options null -> empty
-			if (((object) (options) == default(object)))
+			if (options == null)
 			{
 				options = new AMap<object>(Collections.TYPE_OBJECT);
 			}
@@ -156,16 +156,16 @@ namespace RenvaLio.PriraTor.SDK
 				while (((_g1) < (_g)))
 				{
 					int o = _g1++;
-					string key = ((string) (cached.get(o)) );
+					string key = cached.get(o);
 					// string.Concat turns every option into a string; a null value becomes an
 					// empty string.
 					string value = string.Concat(options.get(key));
-					if (((string) (key) == (string) ("CachePath")))
+					if (key == "CachePath")
 					{
 						continue;
 					}
 					
-					if (((string) (key) == (string) ("IgnoreCertificateErrors")))
+					if (key == "IgnoreCertificateErrors")
 					{
 						continue;
 					}
@@ -183,7 +183,7 @@ namespace RenvaLio.PriraTor.SDK
 			
 			// Create the browser object.
 			string viewerURL = ((string) (options.get("ViewerURL")) );
-			if (((object) (viewerURL) == default(object)))
+			if (viewerURL == null)
 			{
 				// The default URL is built from the SDK version and the debug and env options,
 				// which default to "false" and "live".
@@ -197,7 +197,7 @@ namespace RenvaLio.PriraTor.SDK
 			
 			
 			// Register the common communication bridge
-			this.chromiumBrowser.RegisterAsyncJsObject(CommunicationBridge.INSTANCE_NAME, (object) new CommunicationBridge(), default(BindingOptions));
+			this.chromiumBrowser.RegisterAsyncJsObject(CommunicationBridge.INSTANCE_NAME, new CommunicationBridge(), default(BindingOptions));
 			
 			// Create the viewer
 			System.Diagnostics.Debug.WriteLine("Creating the csharp viewer");
