@@ -82,11 +82,11 @@ namespace RenvaLio.PriraTor.SDK
 			
 			global::System.Diagnostics.Debug.WriteLine("Do action \'" + action + "\' with " + arguments.size() + " arguments");
 			{
-				int _g = 0;
-				int _g1 = arguments.size();
-				while (((_g) < (_g1)))
+				int next = 0;
+				int count = arguments.size();
+				while (next < count)
 				{
-					int i = _g++;
+					int i = next++;
 					global::System.Diagnostics.Debug.WriteLine("Argument " + i + ": " + arguments.get(i));
 				}
 			}

@@ -131,13 +131,13 @@ namespace RenvaLio.PriraTor.SDK
 			// Configure the shadow dom support (disabled, not fully compatible yet.)
 			options.set("useShadowDom", "false");
 			{
-				AList<string> cached = options.listKeys();
-				int _g1 = 0;
-				int _g = cached.size();
-				while (((_g1) < (_g)))
+				AList<string> keys = options.listKeys();
+				int next = 0;
+				int count = keys.size();
+				while (next < count)
 				{
-					int o = _g1++;
-					global::System.Diagnostics.Debug.WriteLine("option[" + cached.get(o) + "] = \'" + options.get(cached.get(o)) + "\'");
+					int index = next++;
+					global::System.Diagnostics.Debug.WriteLine("option[" + keys.get(index) + "] = \'" + options.get(keys.get(index)) + "\'");
 				}
 			}
 			
@@ -150,13 +150,13 @@ namespace RenvaLio.PriraTor.SDK
 			// we leave them out to avoid confusion-errors with other systems using it.
 			AMap<object> viewerOptions = new AMap<object>(Collections.TYPE_OBJECT);
 			{
-				AList<string> cached = options.listKeys();
-				int _g1 = 0;
-				int _g = cached.size();
-				while (((_g1) < (_g)))
+				AList<string> keys = options.listKeys();
+				int next = 0;
+				int count = keys.size();
+				while (next < count)
 				{
-					int o = _g1++;
-					string key = cached.get(o);
+					int index = next++;
+					string key = keys.get(index);
 					// string.Concat turns every option into a string; a null value becomes an
 					// empty string.
 					string value = string.Concat(options.get(key));
