@@ -294,11 +294,11 @@ namespace renvalio.prirator.sdk.viewer {
             while (pos < Strings.getLength(text)) {
                 int c = Strings.charCodeAt(text, pos);
                 if (c == 126) {
-                    int pos2 = Strings.indexOfFrom(text, "~", pos + 1);
-                    int vx = Integer.parseInt(Strings.substring(text, pos + 1, pos2));
-                    buf.append(Strings.charCodeToString(vx));
+                    int end = Strings.indexOfFrom(text, "~", pos + 1);
+                    int code = Integer.parseInt(Strings.substring(text, pos + 1, end));
+                    buf.append(Strings.charCodeToString(code));
                     // pos is moved to the closing '~'; the pos++ below then steps past it.
-                    pos = pos2;
+                    pos = end;
                 } else {
                     buf.append(Strings.charCodeToString(c));
                 }
@@ -356,7 +356,7 @@ namespace renvalio.prirator.sdk.viewer {
         }
         /// <summary>
         /// Parses the map that starts at textPos. A value runs until a ';' or '}' at nesting depth
-        /// zero, which is tracked by x1. Escaped strings contain no braces or ';', so these
+        /// zero, which is tracked by depth. Escaped strings contain no braces or ';', so these
         /// characters are always structural.
         /// </summary>
         private static AMap<object> stringToMap(string text, int textPos) {
@@ -371,15 +371,15 @@ namespace renvalio.prirator.sdk.viewer {
                 string valueName = Strings.substring(text, valueName0, textPos);
                 textPos++;
                 int childPos = textPos;
-                int x1 = 0;
+                int depth = 0;
                 while (true) {
                     int c = Strings.charCodeAt(text, textPos);
-                    if (c == 59 && x1 == 0) {break;}
-                    if (c == 125 && x1 == 0) {break;}
+                    if (c == 59 && depth == 0) {break;}
+                    if (c == 125 && depth == 0) {break;}
                     // The counter rises on '{' and falls on '}', so a nested map's own delimiters
                     // do not end the value.
-                    if (c == 123) x1++;
-                    if (c == 125) x1--;
+                    if (c == 123) depth++;
+                    if (c == 125) depth--;
                     textPos++;
                 }
                 string childText = Strings.substring(text, childPos, textPos);
@@ -537,10 +537,10 @@ namespace renvalio.prirator.sdk.viewer {
             instance.spatialLine = deserializeCoordinatePath((IMap) map.getObject2("l", null));
             instance.spatialArea = deserializeCoordinatePath((IMap) map.getObject2("a", null));
             instance.mode = map.getString2("m", null);
-            // deserializeList returns an untyped IList, and the double cast forces it into the
-            // typed list. A missing "r" leaves null.
-            instance.properties = (AList<MeasureProperty>) (object) deserializeList((IMap) map.getObject2("r", null));
-            instance.mapObjects = (AList<MapObject>) (object) deserializeList((IMap) map.getObject2("o", null));
+            // deserializeList returns an untyped IList, and the cast makes it the typed list. A
+            // missing "r" leaves null.
+            instance.properties = (AList<MeasureProperty>) deserializeList((IMap) map.getObject2("r", null));
+            instance.mapObjects = (AList<MapObject>) deserializeList((IMap) map.getObject2("o", null));
  return instance;
         }
         private static Notification deserializeNotification(object state0) {
