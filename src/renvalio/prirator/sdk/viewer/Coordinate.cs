@@ -30,8 +30,8 @@ return new Coordinate(crs,x,y,z,true);
 }
 public virtual string asWKT(){
 // For example, a 3D point gives "Point Z (1 2 3)" and a 2D point gives "Point (1 2)".
-if(is3D)return "Point Z ("+Strings.toString((object)x)+" "+Strings.toString((object)y)+" "+Strings.toString((object)z)+")";
-else return "Point ("+Strings.toString((object)x)+" "+Strings.toString((object)y)+")";
+if(is3D)return "Point Z ("+Strings.toString(x)+" "+Strings.toString(y)+" "+Strings.toString(z)+")";
+else return "Point ("+Strings.toString(x)+" "+Strings.toString(y)+")";
 }
 /// <summary>
 /// A null list gives an empty string; each item is appended as an object with commas between them

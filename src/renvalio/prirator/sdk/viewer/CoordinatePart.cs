@@ -59,7 +59,7 @@ if(crs!=null)return crs;
 return null;
 }
 public override string ToString(){
-return "[CoordinatePart:crs="+this.crs+",pointCount="+Strings.toString((object)this.points.size())+"]";
+return "[CoordinatePart:crs="+this.crs+",pointCount="+Strings.toString(this.points.size())+"]";
 }
 }
 }
