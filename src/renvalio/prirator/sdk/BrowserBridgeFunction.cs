@@ -1,6 +1,5 @@
 using renvalio.prirator.sdk;
 using renvalio.prirator.sdk.viewer;
-using CefSharp;
 
 namespace RenvaLio.PriraTor.SDK
 {
